@@ -1,0 +1,12 @@
+namespace CybeVel.ElementUtils
+{
+    public enum LayerType
+    {
+        Undifiend,
+        Top,
+        Bottom,
+        Interior,
+        Exterior,
+        Side
+    }
+}

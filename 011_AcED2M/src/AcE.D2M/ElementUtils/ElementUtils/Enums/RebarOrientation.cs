@@ -1,0 +1,9 @@
+namespace CybeVel.ElementUtils
+{
+    public enum RebarOrientation
+    {
+        Horizontal,
+        Vertical,
+        None
+    }
+}

@@ -1,0 +1,8 @@
+namespace CybeVel.Utilities.Regression;
+
+public enum RegressionType
+{
+    Linear,
+    Logarithmic,
+    Power
+}

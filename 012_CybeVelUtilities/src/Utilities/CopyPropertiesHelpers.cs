@@ -1,0 +1,8 @@
+namespace CybeVel.Utilities;
+
+public enum CopyPropertiesMode
+{
+    PropertyName,
+    PropertyMatchAttribute,
+    PropertyNameAndMathAttribute
+}

@@ -1,0 +1,13 @@
+namespace CybeVel.Utilities.XMLUtils;
+
+public enum ReadResult
+{
+    Success,
+    Failed
+}
+
+public enum ValidationResult
+{
+    Success,
+    Failed
+}

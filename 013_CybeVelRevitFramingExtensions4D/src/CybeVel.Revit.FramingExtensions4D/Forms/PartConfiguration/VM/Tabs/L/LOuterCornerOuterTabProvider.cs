@@ -1,0 +1,23 @@
+using Ac.Mui;
+
+namespace CybeVel.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.L
+{
+    public class LOuterCornerOuterTabProvider : MouseMoveChangeImageTabBase
+    {
+        public LOuterCornerOuterTabProvider()
+        {
+            TAG = "PartConnectionSettingsWithSecondaryTab";
+            DisplayName = Localization.GetString("globalCaptionOuterOutterSheating");
+            BaseImagePath =
+                "pack://application:,,,/CybeVel.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\Images\\Tabs\\L\\Outer-Corner-Outer-Sheating\\";
+            BaseImageName = "LConnectionTree_Tab3";
+            SetDefaultImages();
+        }
+
+        public bool IsModification { get; set; }
+
+        public void RefreshTabImages(SheathingConfigurationVM settings)
+        {
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using Ac.Mui;
+using CybeVel.Revit.FramingExtensions4D.Classes.Utils;
+
+namespace CybeVel.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Layout
+{
+    public class DivisionProfileInnerTabProvider : MouseMoveChangeImageTabBase
+    {
+        public DivisionProfileInnerTabProvider()
+        {
+            TAG = "DivisionProfileTab";
+            DisplayName = FramingLocalizationUtils.GetString("globalCaptionInnerSheating");
+            BaseImagePath =
+                "pack://application:,,,/CybeVel.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\Images\\Tabs\\SheathingLayout\\";
+            BaseImageName = "Sheathing_LayoutTree_Tab1";
+            SetDefaultImages();
+        }
+
+        public void RefreshTabImages(SheathingConfigurationVM settings)
+        {
+        }
+    }
+}
