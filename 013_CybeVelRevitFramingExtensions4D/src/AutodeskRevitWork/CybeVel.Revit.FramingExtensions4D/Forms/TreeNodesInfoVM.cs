@@ -1,7 +1,6 @@
 namespace CybeVel.Revit.FramingExtensions4D.Forms
 {
     using CybeVel.Revit.FramingExtensions4D.Classes.DataClasses;
-    using CybeVel.Revit.FramingExtensions4D.Classes.Mark;
     using CybeVel.Revit.FramingExtensions4D.Classes.Utils;
     using CybeVel.Wpf.Extensions.ObservableCollections;
 

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
 using CybeVel.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ViewModels;
+using CybeVel.Wpf.Extensions;
 using CybeVel.Wpf.Preload;
 using CybeVel.Wpf.Styles.Controls;
 

@@ -50,7 +50,7 @@ namespace CybeVel.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
             {
                 actualPath =
                     "pack://application:,,,/CybeVel.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\NonSheathingParts\\Images";
-                if (GLOBAL_STATE.FRAME_HOST_TYPE != default(FRAME_HOST_TYPE))
+                if (GLOBAL_STATE.FRAME_HOST_TYPE != default(FrameHostType))
                 {
                     if (GLOBAL_STATE.IsSteelTool())
                         return BaseImagePath.Replace(actualPath,
@@ -69,7 +69,7 @@ namespace CybeVel.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
             }
             else
             {
-                if (GLOBAL_STATE.FRAME_HOST_TYPE != default(FRAME_HOST_TYPE))
+                if (GLOBAL_STATE.FRAME_HOST_TYPE != default(FrameHostType))
                 {
                     if (GLOBAL_STATE.IsSteelTool())
                         return BaseImagePath.Replace(actualPath,

@@ -1,5 +1,4 @@
 using CybeVel.CommonControls.UI.TreeConfiguration.Classes;
-using CybeVel.CommonControls.UI.TreeConfiguration.Interfaces;
 using CybeVel.Wpf.Extensions.EventsHandlers.WeakAction;
 
 namespace CybeVel.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Cnc

@@ -1,5 +1,4 @@
 using Ac.Mui;
-using CsvHelper.Configuration;
 
 namespace CybeVel.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.F
 {

@@ -1,0 +1,8 @@
+using System.Windows.Controls;
+
+namespace CybeVel.HelpWindow.ToolTipModlessWindow
+{
+    public class HelpItem : Control
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace CybeVel.TreeListViewControl.TreeListViewCustom
+{
+    public class TextChangedBehavior : DependencyObject
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace CybeVel.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ViewModels
+{
+    public class AsyncMainViewModel
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CybeVel.Revit.FramingExtensions4D
+{
+    public enum FrameHostType
+    {
+        WallFrame,
+        FloorFrame,
+        RoofFrame
+    }
+}
