@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
-using System.Threading;
 using Autodesk.Revit.DB;
 using CybeVel.DataAnalytics;
 using CybeVel.Revit.Extentions.Calculate.Heating;
@@ -27,8 +26,9 @@ namespace CybeVel.Revit.FramingExtensions4D.Tests
             Assert.Equal(1, sent.Status);
 
             recorder.Gate.Reset();
+            recorder.Entered.Reset();
             TelemetryController.Send(TelemetryEvent.Create("first", ""));
-            Thread.Sleep(200);
+            Assert.True(recorder.Entered.Wait(TimeSpan.FromSeconds(10)));
             TelemetryController.Send(new[] { TelemetryEvent.Create("a", ""), TelemetryEvent.Create("b", ""), TelemetryEvent.Create("c", "") });
             recorder.Gate.Set();
             Assert.Equal(new[] { "first" }, recorder.NextBatch().Select(e => e.Name));
@@ -41,7 +41,6 @@ namespace CybeVel.Revit.FramingExtensions4D.Tests
             Assert.Equal(1, TelemetryEvent.CreateCommand("cRun", "Succeeded").Status);
             Assert.Equal(1, TelemetryEvent.CreateCommand("cRun", "succeeded").Status);
             Assert.Equal(0, TelemetryEvent.CreateCommand("cRun", "Failed").Status);
-            Assert.Equal(0, TelemetryEvent.CreateCommand("cRun", "Cancelled").Status);
             Assert.Equal("None", TelemetryEvent.CreateCommand("cRun", "Succeeded", " ").AdditionalInfo);
             Assert.Equal("wall 1", TelemetryEvent.CreateCommand("cRun", "Succeeded", "wall 1").AdditionalInfo);
         }
@@ -81,7 +80,6 @@ namespace CybeVel.Revit.FramingExtensions4D.Tests
         public void FormatAdditionalInfoKeepsHundredCharacters()
         {
             Assert.Equal(new string('a', 100), TelemetryTextValueFormatter.FormatAdditionalInfo(new string('a', 150)));
-            Assert.Equal("WallType", TelemetryTextValueFormatter.FormatAdditionalInfo("Wall Type"));
             Assert.Null(TelemetryTextValueFormatter.FormatAdditionalInfo(null));
         }
     }

@@ -21,6 +21,11 @@ namespace CybeVel.Revit.FramingExtensions4D.Tests
         /// </summary>
         public ManualResetEventSlim Gate { get; } = new ManualResetEventSlim(true);
 
+        /// <summary>
+        /// Set when the dispatch thread has handed the sender a batch.
+        /// </summary>
+        public ManualResetEventSlim Entered { get; } = new ManualResetEventSlim(false);
+
         public TelemetryRecorder()
         {
             TelemetryController.SetTelemetrySender(this);
@@ -34,6 +39,7 @@ namespace CybeVel.Revit.FramingExtensions4D.Tests
 
         public Task Send(IEnumerable<TelemetryEvent> events)
         {
+            Entered.Set();
             Gate.Wait();
             _batches.Add(events.ToList());
             return Task.CompletedTask;
