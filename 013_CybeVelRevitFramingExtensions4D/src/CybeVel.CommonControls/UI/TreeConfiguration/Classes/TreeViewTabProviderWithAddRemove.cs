@@ -9,8 +9,6 @@ namespace CybeVel.CommonControls.UI.TreeConfiguration.Classes
     /// </summary>
     public class TreeViewTabProviderWithAddRemove : TreeViewTabProviderBase
     {
-        private readonly WeakAction<TreeViewTabProviderWithAddRemove> _addTabAction;
-        private readonly WeakAction<TreeViewTabProviderWithAddRemove> _removeTabAction;
         private string _tabInnerImage;
         private string _tabOutterImage;
         private bool _tabOutterImageVisible;
@@ -20,10 +18,8 @@ namespace CybeVel.CommonControls.UI.TreeConfiguration.Classes
         public TreeViewTabProviderWithAddRemove(WeakAction<TreeViewTabProviderWithAddRemove> addTabAction,
             WeakAction<TreeViewTabProviderWithAddRemove> removeTabAction)
         {
-            _addTabAction = addTabAction;
-            _removeTabAction = removeTabAction;
-            AddTabCommand = new RelayCommandWithRS(param => _addTabAction?.Execute(this));
-            RemoveTabCommand = new RelayCommandWithRS(param => _removeTabAction?.Execute(this));
+            AddTabCommand = new RelayCommandWithRS(param => addTabAction?.Execute(this));
+            RemoveTabCommand = new RelayCommandWithRS(param => removeTabAction?.Execute(this));
         }
 
         public ICommand AddTabCommand { get; }
