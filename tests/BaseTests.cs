@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Threading.Tasks;
 using Autodesk.Revit.DB;
 using CybeVel.DataAnalytics;
 using CybeVel.Revit.Extentions.Calculate.Heating;
@@ -33,6 +35,55 @@ namespace CybeVel.Revit.FramingExtensions4D.Tests
             recorder.Gate.Set();
             Assert.Equal(new[] { "first" }, recorder.NextBatch().Select(e => e.Name));
             Assert.Equal(new[] { "a", "b", "c" }, recorder.NextBatch().Select(e => e.Name));
+        }
+
+        [Fact]
+        public void ShutdownWaitsForASenderThatCompletesLater()
+        {
+            // Shutdown ends the controller for good: it runs in a domain of its own.
+            AppDomain domain = AppDomain.CreateDomain("telemetry", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(SendThenShutdown);
+                Assert.Equal(new[] { "late" }, (string[])domain.GetData("delivered"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void SendThenShutdown()
+        {
+            List<string> delivered = new List<string>();
+            TelemetryController.SetTelemetrySender(new LateSender(delivered));
+            TelemetryController.Send(TelemetryEvent.Create("late", ""));
+            TelemetryController.Shutdown();
+            AppDomain.CurrentDomain.SetData("delivered", delivered.ToArray());
+        }
+
+        /// <summary>
+        /// A sender whose task completes a while after it is handed the events.
+        /// </summary>
+        private sealed class LateSender : ITelemetrySender
+        {
+            private readonly List<string> _delivered;
+
+            public LateSender(List<string> delivered)
+            {
+                _delivered = delivered;
+            }
+
+            public Task Send(TelemetryEvent e)
+            {
+                return Send(new[] { e });
+            }
+
+            public async Task Send(IEnumerable<TelemetryEvent> events)
+            {
+                await Task.Delay(300);
+                _delivered.AddRange(events.Select(e => e.Name));
+            }
         }
 
         [Fact]

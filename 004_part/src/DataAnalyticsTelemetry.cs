@@ -41,7 +41,7 @@ namespace CybeVel.DataAnalytics
             _dispatchThread.Start();
         }
 
-        private static async void ProcessQueue()
+        private static void ProcessQueue()
         {
             foreach (TelemetryEvent e in _queue.GetConsumingEnumerable())
             {
@@ -54,7 +54,7 @@ namespace CybeVel.DataAnalytics
 
                 try
                 {
-                    await _instance.Send(events);
+                    _instance.Send(events).Wait();
                 }
                 catch
                 {
@@ -87,22 +87,36 @@ namespace CybeVel.DataAnalytics
 
         public static void Send(TelemetryEvent e)
         {
-            if (e == null || _queue.IsAddingCompleted)
+            try
             {
-                return;
+                if (e == null || _queue.IsAddingCompleted)
+                {
+                    return;
+                }
+                _queue.TryAdd(e);
             }
-            _queue.TryAdd(e);
+            catch (InvalidOperationException)
+            {
+                // Shut down meanwhile: the queue is completed or disposed.
+            }
         }
 
         public static void Send(IEnumerable<TelemetryEvent> events)
         {
-            if (events == null || _queue.IsAddingCompleted)
+            try
             {
-                return;
+                if (events == null || _queue.IsAddingCompleted)
+                {
+                    return;
+                }
+                foreach (TelemetryEvent e in events)
+                {
+                    _queue.TryAdd(e);
+                }
             }
-            foreach (TelemetryEvent e in events)
+            catch (InvalidOperationException)
             {
-                _queue.TryAdd(e);
+                // Shut down meanwhile: the queue is completed or disposed.
             }
         }
 
@@ -459,6 +473,7 @@ namespace CybeVel.DataAnalytics
 
         private HashSet<object> _invalidButtonsCache = new HashSet<object>();
         private Dictionary<object, string> _trackedElementNameCache = new Dictionary<object, string>();
+        private Dictionary<object, string> _trackedParentNameCache = new Dictionary<object, string>();
         private Dictionary<object, bool> _trackedElementNameIsByTelemetryCache = new Dictionary<object, bool>();
         private Dictionary<object, string> _trackedElementAdditionalInfoCache = new Dictionary<object, string>();
 
@@ -539,7 +554,7 @@ namespace CybeVel.DataAnalytics
                 string name = $"{GetParentName(txtBox)}_{eName}";
                 string additionalInformation = GetAdditionalInformation(txtBox);
                 _trackedTextBoxEventsDataCache[txtBox] = TelemetryEvent.Create(
-                        name,
+                        name.First40(),
                         additionalInformation,
                         1);
                 TelemetryController.Send(TelemetryEvent.Create(name.First40(),
@@ -630,7 +645,7 @@ namespace CybeVel.DataAnalytics
                 if (string.IsNullOrWhiteSpace(listElementName))
                 {
                     _trackedSelectorEventsDataCache[selector] = TelemetryEvent.Create(
-                            uiTelemtryName,
+                            uiTelemtryName.First40(),
                             additionalInformation,
                             1);
                 }
@@ -658,7 +673,7 @@ namespace CybeVel.DataAnalytics
                     return;
                 }
 
-                if (_trackedButtonEventsDataCache.TryGetValue(btn, out var eventContext))
+                if (!(btn is CheckBox) && _trackedButtonEventsDataCache.TryGetValue(btn, out var eventContext))
                 {
                     TelemetryController.Send(eventContext);
                     return;
@@ -716,9 +731,9 @@ namespace CybeVel.DataAnalytics
             {
                 return true;
             }
-            if (element is CheckBox && _trackCheckBox)
+            if (element is CheckBox)
             {
-                return false;
+                return !_trackCheckBox;
             }
             if (element is ToggleButton && _trackToggleButtonClicks)
             {
@@ -820,7 +835,7 @@ namespace CybeVel.DataAnalytics
                                         .Replace("Chk", "")
                                         .Replace("chk", "");
             return toggleButton is CheckBox
-                ? TelemetryTextValueFormatter.FormatCheckBoxNameChecked(tgBtnName)
+                ? toggleButton.IsChecked == true ? TelemetryTextValueFormatter.FormatCheckBoxNameChecked(tgBtnName) : TelemetryTextValueFormatter.FormatCheckBoxNameUnchecked(tgBtnName)
                 : TelemetryTextValueFormatter.FormatToggleButtonName(tgBtnName);
         }
 
@@ -872,12 +887,12 @@ namespace CybeVel.DataAnalytics
             {
                 return _parentSourceName;
             }
-            if (_trackedElementNameCache.TryGetValue(element, out var name))
+            if (_trackedParentNameCache.TryGetValue(element, out var name))
             {
                 return name;
             }
             string parentName = TelemetryTextValueFormatter.FormatParentName(GetSourceParent(element));
-            _trackedElementNameCache[element] = parentName;
+            _trackedParentNameCache[element] = parentName;
             return parentName;
         }
 
