@@ -201,6 +201,18 @@ namespace CybeVel.Revit.FramingExtensions4D.Tests
         }
 
         [Fact]
+        public void CopiesKeepEveryOptionAndNotifyOnlyTheirOwnListeners()
+        {
+            VisibilityVM original = new VisibilityVM { IncludePrecastConcreateToConreate = true };
+            Assert.True(new VisibilityVM(original).IncludePrecastConcreateToConreate);
+
+            int notified = 0;
+            original.PropertyChanged += (sender, e) => notified++;
+            original.GetCopy().Side = false;
+            Assert.Equal(0, notified);
+        }
+
+        [Fact]
         public void SideNamesComeFromTheStringTable()
         {
             Assert.Equal("Front Elements in View", new DimensionSideAndJoinBetweenItem { Position = DimensionElementsInViewPosition.Front }.Name);

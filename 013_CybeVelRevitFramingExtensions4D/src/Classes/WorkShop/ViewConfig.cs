@@ -60,7 +60,13 @@ namespace CybeVel.Revit.FramingExtensions4D.Classes.WorkShop
                     }
                 }
             }
-            catch { }
+            catch
+            {
+                if (addErrorsToLog)
+                    AssemblyErrorLoger.Log(ReportItemType.RecreatedAssembly, view, string.Format(SmartAssembliesML.GetString(SmartAssemblies.warnSettingAssemblyViewNameFailed), viewNamePrefix + name));
+
+                return false;
+            }
 
             return true;
         }

@@ -49,7 +49,7 @@ namespace CybeVel.Revit.FramingExtensions4D.Forms
             FramingLocalizationUtils.GetString("globalCaptionWindowFraming", ""),
             "pack://application:,,,/CybeVel.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Window_Framing.png",
             "WindowFraming",
-            "pack://application:,,,/CybeVel.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Window_Framing.png");
+            "OpeningFrame");
 
         /// <summary>
         /// Dames of tree nodes in default localization.
@@ -491,9 +491,8 @@ namespace CybeVel.Revit.FramingExtensions4D.Forms
                 _nogging.PreviewResourceImage = "Bridging";
                 _nogging2.ResourceImage = "pack://application:,,,/CybeVel.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Bridging.png";
                 _nogging2.TAG = "Nogging";
+                _nogging2.PreviewResourceImage = "Bridging";
             }
-
-            _nogging2.PreviewResourceImage = "Bridging";
 
             if (ft != FrameHostType.WallFrame)
             {

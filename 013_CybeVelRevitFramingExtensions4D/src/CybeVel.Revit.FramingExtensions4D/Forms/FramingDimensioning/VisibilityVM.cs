@@ -20,6 +20,7 @@ public class VisibilityVM : INotifyPropertyChanged
         Back = from.Back;
         Front = from.Front;
         Side = from.Side;
+        IncludePrecastConcreateToConreate = from.IncludePrecastConcreateToConreate;
     }
 
     public bool Front
@@ -117,6 +118,8 @@ public class VisibilityVM : INotifyPropertyChanged
 
     public VisibilityVM GetCopy()
     {
-        return (VisibilityVM)MemberwiseClone();
+        VisibilityVM copy = (VisibilityVM)MemberwiseClone();
+        copy.PropertyChanged = null;
+        return copy;
     }
 }
