@@ -16,7 +16,7 @@ namespace CybeVel.SmartBrowser.Mui
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string GetString(string name, object[] arguments)
 		{
-			return (Localization.GetString(Assembly.GetCallingAssembly(), name, arguments, null, null, false, false));
+			return (Localization.GetString(Assembly.GetExecutingAssembly(), name, arguments, null, null, false, false));
 		}
 
 		public static void SetControlsText(Control container)
