@@ -625,6 +625,8 @@ namespace CybeVel.Utilities.AppDomainUtils
             }
             catch (Exception ex)
             {
+                if (!catchExceptions)
+                    throw;
                 return null;
             }
         }
@@ -657,7 +659,7 @@ namespace CybeVel.Utilities.AppDomainUtils
             }
             catch (Exception ex)
             {
-
+                throw;
             }
         }
 

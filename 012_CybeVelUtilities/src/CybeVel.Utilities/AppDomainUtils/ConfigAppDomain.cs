@@ -276,7 +276,7 @@ namespace CybeVel.Utilities.AppDomainUtils
             try
             {
                 string helpURL = GetHelpUrl();
-                if (helpURL != null)
+                if (!string.IsNullOrWhiteSpace(helpURL))
                     HttpLinkLauncher.OpenLink(helpURL);
             }
             catch (Exception ex)

@@ -55,7 +55,7 @@ namespace CybeVel.Utilities.ColorUtilities
             {
                 double m = L + L- v;
                 double sv = (v - m) / v;
-                H *= 6.0;
+                H = H % 1.0 * 6.0;
                 int sextant = (int) H;
                 double fract = H - sextant;
                 double vsf = v * sv * fract;
