@@ -557,9 +557,7 @@ namespace CybeVel.DataAnalytics
                         name.First40(),
                         additionalInformation,
                         1);
-                TelemetryController.Send(TelemetryEvent.Create(name.First40(),
-                        additionalInformation,
-                        1));
+                TelemetryController.Send(_trackedTextBoxEventsDataCache[txtBox]);
 
             }
             catch
