@@ -28,7 +28,7 @@ namespace CybeVel.Utilities.ColorUtilities
 
         public static implicit operator Color(ColorRGB rgb)
         {
-            return Color.FromArgb((int) rgb.A, (int) rgb.R, (int) rgb.G, (int) rgb.B);
+            return Color.FromArgb(rgb.A, rgb.R, rgb.G, rgb.B);
         }
 
         public static explicit operator ColorRGB(Color c)
