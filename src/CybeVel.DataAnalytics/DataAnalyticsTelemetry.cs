@@ -392,8 +392,8 @@ namespace CybeVel.DataAnalytics
                 updated = string.Join(" ", Regex.Split(updated, "(?=[A-Z])")).Trim();
             }
             updated = updated.ApplyAbbriavationsMap().Trim();
-            string join = noJoinSymbol ? "" : "_", res = string.Join(join, updated.Split(' ').Select(w => w.Substring(0, Math.Min(length, w.Length)))) + postFix;
-            return res;
+            string join = noJoinSymbol ? "" : "_";
+            return string.Join(join, updated.Split(' ').Select(w => w.Substring(0, Math.Min(length, w.Length)))) + postFix;
         }
     }
 
