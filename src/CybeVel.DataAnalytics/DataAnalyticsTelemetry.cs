@@ -640,17 +640,15 @@ namespace CybeVel.DataAnalytics
                 }
 
                 string additionalInformation = GetAdditionalInformation(selector);
-                if (string.IsNullOrWhiteSpace(listElementName))
-                {
-                    _trackedSelectorEventsDataCache[selector] = TelemetryEvent.Create(
-                            uiTelemtryName.First40(),
-                            additionalInformation,
-                            1);
-                }
-                TelemetryController.Send(TelemetryEvent.Create(
+                TelemetryEvent telemetryEvent = TelemetryEvent.Create(
                         uiTelemtryName.First40(),
                         additionalInformation,
-                        1));
+                        1);
+                if (string.IsNullOrWhiteSpace(listElementName))
+                {
+                    _trackedSelectorEventsDataCache[selector] = telemetryEvent;
+                }
+                TelemetryController.Send(telemetryEvent);
             }
             catch
             {
